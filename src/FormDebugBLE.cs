@@ -15,7 +15,7 @@ namespace LoggerReferenceTool
     /// </summary>
     public class FormDebugBLE : Form
     {
-        public Queue<BACI.BACI_EventMessage> RcvDataQueue { get; set; }
+        public Queue<SerialControl.BACI.BACI_EventMessage> RcvDataQueue { get; set; }
         public ReferenceDataTable RefData { get; set; }
         public Queue<byte> RcvByteQueue { get; set; }
         public bool IsSerialOpen { get; set; }

@@ -265,6 +265,12 @@ namespace LoggerReferenceTool
 					// The interval is in seconds, so it is converted to milliseconds for the
 					// timer. With the default of 1, the timer ticks every 1000 ms.
 					InitUpdateTimer(_viewerUpdateInterval * 1000);
+#if DEBUG
+					// Debug builds show the diagnostic window for the first logger.
+					formDbg.RefData = _referenceData;
+					formDbg.IsSerialOpen = _serialBLE.IsSerialOpen();
+					formDbg.Show();
+#endif
 				}
 			}
 			else if (_demo == (int)enDemo.BLE_Setting || _demo == (int)enDemo.USB_Setting || _demo == (int)enDemo.RFID_Setting)
@@ -389,7 +395,7 @@ namespace LoggerReferenceTool
 				_serialLogger.Baurate = Int32.Parse(_baud);
 				// Recovery or normal update mode must be set before SerialOpen, together with the
 				// firmware path the controller will send.
-				_serialLogger.CommMode = (args.IsRecovery ? SerialControllerLogger.enCommMode.Recovery : SerialControllerLogger.enCommMode.Update);
+				_serialLogger.CommMode = (args.IsRecovery ? SerialControllerLogger.enCommMode.Xmodem : SerialControllerLogger.enCommMode.Update);
 				_serialLogger.FirmwareFullPath = args.Path;
 				_serialLogger.SerialOpen();
 				_serialLogger.SerialWatchStart();

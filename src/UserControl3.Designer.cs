@@ -323,7 +323,7 @@ namespace LoggerReferenceTool
                 this.labelVddLevel.Text = ((double)vddLevel / (double)10).ToString(TEMPERATURE_TEXT_FORMAT);
                 //ステータス情報結果書き込み
                 //エラーでなければ青色コメント
-                if (loggerStatus.ErrorStatus != SerialControl.TerminalDataTable.ERROR_STATTUS.NO_ERROR)
+                if (loggerStatus.ErrorStatus != SerialControl.TerminalDataTable.LoggerStatus.ErrorFlag.NO_ERROR)
                 {
                     this.labelErrorStatus.ForeColor = Color.Red;
                     this.labelErrorStatus.Text = loggerStatus.ErrorStatus.ToString().Replace('_',' ');
@@ -806,9 +806,9 @@ namespace LoggerReferenceTool
         private void btnPlusI_Click(object sender, EventArgs e)
         {
             zoomI -= ZOOM_STEP_I;
-            if (zoomI < ZOOM_STEP_I)
+            if (zoomI < ZOOM_I_MAX_PLOT)
             {
-                zoomI = ZOOM_STEP_I;
+                zoomI = ZOOM_I_MAX_PLOT;
             }
             ((System.Windows.Forms.DataVisualization.Charting.Chart)this.Controls["chartImpact"]).ChartAreas[0].AxisY.ScaleView.Zoom((double)-zoomI, (double)zoomI);
         }

@@ -338,7 +338,7 @@ namespace LoggerReferenceTool
             }
             // An unknown unit text gives -1 from FindString, so it falls back to index 0
             // (seconds).
-            int findHHWL = comboHHumdyWL.FindString(IniFileCtrl.clsGeneralSetting.strTotalTimeOverHTWL_Select);
+            int findHHWL = comboHHumdyWL.FindString(IniFileCtrl.clsGeneralSetting.strTotalTimeOverHHWL_Select);
             if (findHHWL < 0)
             {
                 findHHWL = 0;

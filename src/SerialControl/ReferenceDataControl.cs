@@ -287,7 +287,7 @@ namespace LoggerReferenceTool.SerialControl
                 }
 
                 if (rcvData.PacketType !=
-                    BACI_Message.enPacketType.EVENT)
+                    BACI_Message.enPacketType.EVT)
                 {
                     return enSetRefStat.ERR_PACKET_TYPE;
                 }

@@ -672,6 +672,7 @@ namespace LoggerReferenceTool.SerialControl
             [Flags]
             public enum ErrorFlag
             {
+                NO_ERROR        = 0x00,
                 HTEL            = 0x01,
                 HTWL            = 0x02,
                 LTWL            = 0x04,

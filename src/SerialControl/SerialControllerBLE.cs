@@ -481,7 +481,7 @@ namespace LoggerReferenceTool.SerialControl
             return ret;
         }
 
-        private void SendBACICommand(BACI_Message message)
+        private void SendBACICommand(BACI_CommandMessage message)
         {
             try
             {

@@ -1,4 +1,3 @@
-using LoggerReferenceTool.general;
 using System;
 using System.Collections.Generic;
 using System.Linq;
