@@ -49,6 +49,20 @@ namespace LoggerReferenceTool.SerialControl
             SafeBaseStream = BaseStream;
         }
 
+        /// <summary>
+        /// This hides, not overrides, SerialPort.ReadExisting, so only calls made through a
+        /// SafeSerialPort reference get the empty result.
+        /// </summary>
+        public new string ReadExisting()
+        {
+            // With nothing pending Mono waits ReadTimeout and throws, where .NET returns "".
+            if (BytesToRead == 0)
+            {
+                return "";
+            }
+            return base.ReadExisting();
+        }
+
         // Override the protected Dispose(Boolean) method.
         protected override void Dispose(bool disposing)
         {
