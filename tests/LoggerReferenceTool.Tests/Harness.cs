@@ -7,6 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+// FormMain's controllers are static and the ini is read from the current directory: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LoggerReferenceTool.Tests
 {
     /// <summary>

@@ -6,7 +6,6 @@ using Xunit;
 
 namespace LoggerReferenceTool.Tests
 {
-    [Collection("UI")]
     public class SettingJobTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lrt-" + Guid.NewGuid().ToString("N"))).FullName;
