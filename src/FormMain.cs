@@ -291,6 +291,9 @@ namespace LoggerReferenceTool
 				this.MaximumSize = this.Size;
 			}
 			this.MinimumSize = this.Size;
+			// Mono's TabControl shows no page after the selected one is removed; deselecting
+			// first makes the selection below show the first remaining page.
+			tabControl.SelectedIndex = -1;
 			tabControl.SelectedIndex = 0;
 		}
 
