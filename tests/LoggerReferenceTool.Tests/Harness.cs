@@ -89,6 +89,8 @@ namespace LoggerReferenceTool.Tests
 
         public StandIn(string script, string port, string args)
         {
+            // A link left by a killed stand-in would look ready before the new one is linked.
+            File.Delete(port);
             var info = new ProcessStartInfo("python3", "-u " + Path.Combine(Root, "stubs", "serial", script) + " " + port + " " + args)
             {
                 UseShellExecute = false,
