@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -40,11 +39,10 @@ namespace LoggerReferenceTool.Tests
             });
             var adapter = new StandIn("adapter.py", "/dev/ttyUSB50", "--scenario " + scenario);
             using (adapter)
-            using (var main = ShowMain("/dev/ttyUSB50", FormMain.enDemo.BLE_Display, out string box))
+            using (var main = new MainWindow("/dev/ttyUSB50", FormMain.enDemo.BLE_Display))
             {
                 try
                 {
-                    Assert.True(box == null, box + adapter.Log);
                     Assert.True(Ui.Run(() => main.Get<TabControl>("tabControl").Enabled));
                     Func<string, string> label = name => Ui.Run(() => main.Get<Label>("userControl31." + name).Text);
 
@@ -105,8 +103,6 @@ namespace LoggerReferenceTool.Tests
         [InlineData(true)]
         public void Mode4_DeliversTheFirmwareFile(bool recovery)
         {
-            // The program ends after an update and the controller's XMODEM state is never reset, so each run starts as a new program does.
-            typeof(FormMain).GetField("_serialLogger", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new SerialControl.SerialControllerLogger());
             string port = recovery ? "/dev/ttyUSB52" : "/dev/ttyUSB51";
             string bin = Path.Combine(dir, "fw.bin"), received = Path.Combine(dir, "received.bin");
             var image = new byte[1000];
@@ -151,31 +147,6 @@ namespace LoggerReferenceTool.Tests
                 Assert.Equal("LoggerReferenceTool Version 1.0.0", Ui.Run(() => version.Controls["labelProduct"].Text + " " + version.Controls["labelVersion"].Text));
                 Ui.Run(() => ((Button)version.Controls["buttonOK"]).PerformClick());
                 Ui.WaitFor(() => !Application.OpenForms.OfType<FormVersion>().Any(), "FormVersion to close");
-            }
-        }
-
-        /// <summary>MainWindow, but a message box shown while FormMain loads is closed and returned instead of blocking.</summary>
-        private static MainWindow ShowMain(string port, FormMain.enDemo mode, out string box)
-        {
-            bool loaded = false;
-            string found = null;
-            var guard = new Thread(() =>
-            {
-                while (!Volatile.Read(ref loaded))
-                {
-                    try { found = Ui.TakeMessageBox(1); } catch (Exception) { }
-                }
-            });
-            guard.Start();
-            try
-            {
-                return new MainWindow(port, mode);
-            }
-            finally
-            {
-                Volatile.Write(ref loaded, true);
-                guard.Join();
-                box = found;
             }
         }
     }

@@ -59,19 +59,29 @@ namespace LoggerReferenceTool.Tests
             var sw = Stopwatch.StartNew();
             while (!Run(condition))
             {
-                Assert.True(sw.Elapsed.TotalSeconds < seconds, "timed out waiting for " + what);
+                Assert.True(sw.Elapsed.TotalSeconds < seconds, "timed out waiting for " + what + Run(() => string.Concat(Boxes().Select(f => "; box: " + BoxText(f)))));
                 Thread.Sleep(100);
             }
+        }
+
+        public static Form[] Boxes()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
+        }
+
+        private static string BoxText(Form box)
+        {
+            return box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         }
 
         /// <summary>Waits for a message box, closes it and returns its caption and text.</summary>
         public static string TakeMessageBox(int seconds = 15)
         {
             Form box = null;
-            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, "a message box", seconds);
+            WaitFor(() => (box = Boxes().FirstOrDefault()) != null, "a message box", seconds);
             return Run(() =>
             {
-                string text = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                string text = BoxText(box);
                 box.Close();
                 return text;
             });
@@ -144,12 +154,35 @@ namespace LoggerReferenceTool.Tests
 
         public MainWindow(string port, FormMain.enDemo mode)
         {
+            // Each window starts as a new program does: FormMain's controllers are static.
+            var watch = new SerialControl.ReferenceDataControl();
+            SetStatic("_serialLogger", new SerialControl.SerialControllerLogger());
+            SetStatic("_serialBLE", new SerialControl.SerialControllerBLE());
+            SetStatic("_referenceWatch", watch);
+            SetStatic("_referenceData", watch.ReferenceData);
+            bool shown = false;
             Form = Ui.Run(() =>
             {
                 var f = new FormMain(port, "9600", (int)mode, 0);
-                f.Show();
+                f.Shown += (s, e) => shown = true;
                 return f;
             });
+            // Posted, so a message box shown while it loads fails the wait instead of blocking the test.
+            Ui.Post(() => Form.Show());
+            try
+            {
+                Ui.WaitFor(() => shown, "FormMain to load");
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        private static void SetStatic(string name, object value)
+        {
+            typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
         }
 
         public T Get<T>(string name)
@@ -174,7 +207,17 @@ namespace LoggerReferenceTool.Tests
 
         public void Dispose()
         {
-            Ui.Run(() => { if (!Form.IsDisposed) { Form.Close(); } });
+            Ui.Run(() =>
+            {
+                foreach (Form box in Ui.Boxes())
+                {
+                    box.Close();
+                }
+                if (!Form.IsDisposed)
+                {
+                    Form.Close();
+                }
+            });
             // The controllers are static: wait until their threads have closed the ports.
             foreach (string controller in new[] { "_serialLogger", "_serialBLE" })
             {
