@@ -25,25 +25,11 @@ namespace LoggerReferenceTool.Tests
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoggerReferenceTool.ini"), Path.Combine(dir, "LoggerReferenceTool.ini"));
             Environment.CurrentDirectory = dir;
-            // The test host shadow-copies the program away from the ini library (reported): put one beside the copy.
-            string lib = Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "libkernel32ini.so");
-            if (!File.Exists(lib))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libkernel32ini.so"), lib);
-            }
-            FreshController();
         }
 
         public void Dispose()
         {
             Environment.CurrentDirectory = Path.GetTempPath();
-            FreshController();
-        }
-
-        /// <summary>The static controller never resets its protocol state (one form per process, reported): a fresh one per test.</summary>
-        private static void FreshController()
-        {
-            typeof(FormMain).GetField("_serialLogger", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new SerialControllerLogger());
         }
 
         [Theory]
