@@ -95,12 +95,14 @@ namespace LoggerReferenceTool.Tests
     {
         public static readonly string Root = FindRoot();
         private readonly Process process;
+        private readonly string port;
         public readonly StringWriter Output = new StringWriter();
 
         public StandIn(string script, string port, string args)
         {
             // A link left by a killed stand-in would look ready before the new one is linked.
             File.Delete(port);
+            this.port = port;
             var info = new ProcessStartInfo("python3", "-u " + Path.Combine(Root, "stubs", "serial", script) + " " + port + " " + args)
             {
                 UseShellExecute = false,
@@ -132,6 +134,8 @@ namespace LoggerReferenceTool.Tests
                 process.Kill();
             }
             process.WaitForExit(5000);
+            // Killed, the stand-in cannot remove its link.
+            File.Delete(port);
         }
 
         private static string FindRoot()
