@@ -237,7 +237,7 @@ namespace LoggerReferenceTool.SerialControl
                 while (this._toThreadStop == false)
                 {
                     // If the queue has not been assigned when the thread starts, the thread exits
-                    // at once and ThreadLive stays true.
+                    // at once.
                     if (this.RcvDataQueue == null)
                     {
                         return;
@@ -265,6 +265,11 @@ namespace LoggerReferenceTool.SerialControl
                 SerialControllerBLE.OutputDebugLog("message: " + e.Message);
                 SerialControllerBLE.OutputDebugLog("stack trace: ");
                 SerialControllerBLE.OutputDebugLog(e.StackTrace);
+            }
+            finally
+            {
+                // 停止・キュー未設定・例外のどれで抜けてもスレッドは終わっている
+                this.ThreadLive = false;
             }
         }
 #endregion
@@ -646,23 +651,27 @@ namespace LoggerReferenceTool.SerialControl
             bool ret = false;
             try
             {
-                // ターミナルデータが見つからなければ、ロギングデータのクリアができないのでreturn
-                TerminalDataTable termData = null;
-                foreach (var item in this.ReferenceData.TerminalData)
+                // 解析スレッドがロギングデータを追加している最中にクリアしないよう、同じロックを取る
+                lock (this.ReferenceData)
                 {
-                    if (item.BDAddress == BD_Address)
+                    // ターミナルデータが見つからなければ、ロギングデータのクリアができないのでreturn
+                    TerminalDataTable termData = null;
+                    foreach (var item in this.ReferenceData.TerminalData)
                     {
-                        termData = item;
-                        break;
+                        if (item.BDAddress == BD_Address)
+                        {
+                            termData = item;
+                            break;
+                        }
                     }
-                }
-                if (termData == null)
-                {
-                    return false;
-                }
-                termData.LoggingData.Clear();
+                    if (termData == null)
+                    {
+                        return false;
+                    }
+                    termData.LoggingData.Clear();
 
-                ret = true;
+                    ret = true;
+                }
             }
             catch (Exception e)
             {
@@ -683,24 +692,28 @@ namespace LoggerReferenceTool.SerialControl
             bool ret = false;
             try
             {
-                TerminalDataTable termData = null;
-                foreach (var item in this.ReferenceData.TerminalData)
+                // 解析スレッドが集計データを更新している最中にクリアしないよう、同じロックを取る
+                lock (this.ReferenceData)
                 {
-                    if (item.BDAddress == BD_Address)
+                    TerminalDataTable termData = null;
+                    foreach (var item in this.ReferenceData.TerminalData)
                     {
-                        termData = item;
-                        break;
+                        if (item.BDAddress == BD_Address)
+                        {
+                            termData = item;
+                            break;
+                        }
                     }
-                }
-                if (termData == null)
-                {
-                    return false;
-                }
-                TerminalDataTable.TotalingDataTable ttlData = new TerminalDataTable.TotalingDataTable();
+                    if (termData == null)
+                    {
+                        return false;
+                    }
+                    TerminalDataTable.TotalingDataTable ttlData = new TerminalDataTable.TotalingDataTable();
 
-                termData.TotalingData = ttlData.Clone();
+                    termData.TotalingData = ttlData.Clone();
 
-                ret = true;
+                    ret = true;
+                }
             }
             catch (Exception e)
             {
@@ -724,39 +737,43 @@ namespace LoggerReferenceTool.SerialControl
             bool ret = false;
             try
             {
-                TerminalDataTable termData = null;
-                foreach (var item in this.ReferenceData.TerminalData)
+                // 解析スレッドが受信データを格納している最中に書き出さないよう、同じロックを取る
+                lock (this.ReferenceData)
                 {
-                    if (item.BDAddress == BD_Address)
+                    TerminalDataTable termData = null;
+                    foreach (var item in this.ReferenceData.TerminalData)
                     {
-                        termData = item;
-                        break;
+                        if (item.BDAddress == BD_Address)
+                        {
+                            termData = item;
+                            break;
+                        }
                     }
-                }
-                // Terminalの固有の値がなければ出力しない
-                if (termData == null)
-                {
-                    return false;
-                }
+                    // Terminalの固有の値がなければ出力しない
+                    if (termData == null)
+                    {
+                        return false;
+                    }
 
-                // データの内容を受信データを現在の設定でループさせて
-                // 外部出力メソッドに投げて書き出す
-                if (IsAllOutput)
-                {
-                    this.writeLogingDataToCSV(
-                            termData,
-                            fileName);
+                    // データの内容を受信データを現在の設定でループさせて
+                    // 外部出力メソッドに投げて書き出す
+                    if (IsAllOutput)
+                    {
+                        this.writeLogingDataToCSV(
+                                termData,
+                                fileName);
+                    }
+                    else
+                    {
+                        // Last() throws if no readings exist, and the catch then turns that into a
+                        // false return.
+                        this.writeLineRefDataToCSV(termData.LoggingData.Last(),
+                                                   termData.TotalingData,
+                                                   fileName,
+                                                   IsSerialPortOpen);
+                    }
+                    ret = true;
                 }
-                else
-                {
-                    // Last() throws if no readings exist, and the catch then turns that into a
-                    // false return.
-                    this.writeLineRefDataToCSV(termData.LoggingData.Last(),
-                                               termData.TotalingData,
-                                               fileName,
-                                               IsSerialPortOpen);
-                }
-                ret = true;
             }
             catch (Exception e)
             {
