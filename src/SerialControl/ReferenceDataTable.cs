@@ -368,7 +368,12 @@ namespace LoggerReferenceTool.SerialControl
         /// <returns></returns>
         public TerminalDataTable Clone()
         {
-            return ((TerminalDataTable)this.MemberwiseClone());
+            // 設定値・集計データ・ロギングデータも複製し、元のテーブルの更新がクローンに及ばないようにする
+            TerminalDataTable copy = (TerminalDataTable)this.MemberwiseClone();
+            copy.SettingData = this.SettingData.Clone();
+            copy.TotalingData = this.TotalingData.Clone();
+            copy.LoggingData = this.LoggingData.ConvertAll(data => data.Clone());
+            return copy;
         }
 
 /* 格納データここまで */
@@ -650,7 +655,10 @@ namespace LoggerReferenceTool.SerialControl
             /// <returns></returns>
             public LoggingDataTable Clone()
             {
-                return ((LoggingDataTable)this.MemberwiseClone());
+                // ステータスも複製し、クローンへのSetLoggerStatusが元の行を書き換えないようにする
+                LoggingDataTable copy = (LoggingDataTable)this.MemberwiseClone();
+                copy.LoggerStatus = new LoggerStatus { Status = this.LoggerStatus.Status, ErrorStatus = this.LoggerStatus.ErrorStatus };
+                return copy;
             }
 
             /// <summary>
