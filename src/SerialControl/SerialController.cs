@@ -245,6 +245,12 @@ namespace LoggerReferenceTool.SerialControl
                 return false;
             }
 
+            // 前回の終了済みスレッドを残すと、IsSerialOpenが新しく開いたポートを閉じてしまう
+            if (_serialThread != null && !_serialThread.IsAlive)
+            {
+                _serialThread = null;
+            }
+
             return SerialPortOpen();
 
         }

@@ -366,8 +366,8 @@ namespace LoggerReferenceTool.SerialControl
                     recvDataItemLength.SetLength(byteData.Value);
                 }
 
-                // Zero length (an event with no body) advances the state without storing;
-                // returning false keeps the current byte for the next state.
+                // Zero length advances the state without storing; returning false keeps the
+                // current byte for the next state.
                 if (recvDataItem.Length == 0)
                 {
                     rcvBACIEventDataStat = (enRcvStat_BACIEvent)recvDataItem.Next_status;
@@ -386,6 +386,14 @@ namespace LoggerReferenceTool.SerialControl
                     rcvBACIEventDataStat = (enRcvStat_BACIEvent)recvDataItem.Next_status;
                     rcvBACIEventDataBuff.AddData(byteData.Value);
                     rcvBACIEventItemByteCount = 0;
+                }
+
+                // The next item of length 0 (the body of an event without one) is passed at once,
+                // so such an event is complete with its length byte.
+                RecvDataItem nextDataItem = tblRecvBACIEventDataItem.Find(item => item.Status == (int)rcvBACIEventDataStat);
+                if (nextDataItem != null && nextDataItem.Length == 0)
+                {
+                    rcvBACIEventDataStat = (enRcvStat_BACIEvent)nextDataItem.Next_status;
                 }
 
                 if (rcvBACIEventDataStat == enRcvStat_BACIEvent.RcvComplete)

@@ -1011,6 +1011,8 @@ namespace LoggerReferenceTool.SerialControl
                 _serialPort.ReadExisting();
                 if (this.IsXmodemMode)
                 {
+                    // Each transfer starts by waiting for 'C', also after an earlier one finished.
+                    commStateX = enCommStateX.WaitC;
                     // In XMODEM mode the timer starts at once, so a receiver that never sends 'C'
                     // still ends the transfer after the timeout.
                     protocolTimer.Start();
@@ -1042,8 +1044,10 @@ namespace LoggerReferenceTool.SerialControl
         protected override void SendData(byte[] dat)
         {
             bool retryFlag = false;
+            int sendCount = 0;
 
-            // The send is repeated until base.SendData completes without throwing.
+            // The send is repeated until base.SendData completes without throwing, at most
+            // retryMax times; a port whose every write fails then leaves the reply to time out.
             do 
             {
                 retryFlag = false;
@@ -1055,7 +1059,7 @@ namespace LoggerReferenceTool.SerialControl
                 {
                     retryFlag = true;
                 }
-            } while (retryFlag);
+            } while (retryFlag && ++sendCount < retryMax);
         }
 
         protected override int RecvData(byte[] dat)
@@ -1409,6 +1413,7 @@ namespace LoggerReferenceTool.SerialControl
                 if (length == 0)
                 {
                     firmwareStream.Dispose();
+                    firmwareStream = null;
                 }
 
                 ret = true;
@@ -1431,6 +1436,7 @@ namespace LoggerReferenceTool.SerialControl
                 if (firmwareStream != null)
                 {
                     firmwareStream.Dispose();
+                    firmwareStream = null;
                 }
             }
             catch
