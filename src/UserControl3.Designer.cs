@@ -622,7 +622,7 @@ namespace LoggerReferenceTool
             System.Windows.Forms.DataVisualization.Charting.Series series = chart.Series[SeriesName];
             series.Points.Clear();
 
-            DateTime axisTime = graphDataTable.First().Key;
+            DateTime axisTime = graphDataTable.FirstOrDefault().Key;
 
             foreach (var data in graphDataTable)
             {
@@ -671,7 +671,7 @@ namespace LoggerReferenceTool
             System.Windows.Forms.DataVisualization.Charting.Series series = chart.Series[SeriesName];
             series.Points.Clear();
 
-            DateTime DT = timeLines.First();
+            DateTime DT = timeLines.FirstOrDefault();
 
             //ロガー設定値が設定レンジを超えている場合はレンジの最大最小値にする
             decimal plotEL = (EL > TEMP60_T) ? TEMP60_T : (EL < MIN_TEMP_PLOT) ? MIN_TEMP_PLOT : EL;
