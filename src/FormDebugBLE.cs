@@ -191,6 +191,11 @@ namespace LoggerReferenceTool
             {
                 this.components.Dispose();
             }
+            // The timer is not in components: closing the window stops and releases it here.
+            if (disposing && this.UpdateTimer != null)
+            {
+                this.UpdateTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -423,7 +423,8 @@ namespace LoggerReferenceTool
 		private void userControl51_DownloadEvent(object sender, UserControl5.DownloadEventArgs args)
 		{
 			SetEnableOfUpdateTab(false);
-			StartUpdate(args);
+			// A failed start leaves the tab usable, so the user can retry.
+			SetEnableOfUpdateTab(!StartUpdate(args));
 		}
 
 		private void SetEnableOfUpdateTab(bool enable)
@@ -608,13 +609,17 @@ namespace LoggerReferenceTool
         {
             string tempstr;
             List<string> templist = new List<string>();
-            foreach (TerminalDataTable data in _referenceData.TerminalData)
+            // The analysis thread adds newly heard loggers under this lock.
+            lock (_referenceData)
             {
-                // Addresses are formatted as 12 uppercase hex digits with leading zeros, for
-                // example 0x1A2B becomes 00000000 1A2B without the space. This round-trips with
-                // the Convert.ToInt64(..., 16) parsing used elsewhere.
-                tempstr = data.BDAddress.ToString("X12");
-                templist.Add(tempstr);
+                foreach (TerminalDataTable data in _referenceData.TerminalData)
+                {
+                    // Addresses are formatted as 12 uppercase hex digits with leading zeros, for
+                    // example 0x1A2B becomes 00000000 1A2B without the space. This round-trips with
+                    // the Convert.ToInt64(..., 16) parsing used elsewhere.
+                    tempstr = data.BDAddress.ToString("X12");
+                    templist.Add(tempstr);
+                }
             }
             return templist.ToArray();
         }

@@ -227,7 +227,7 @@ namespace LoggerReferenceTool
 
         private void numericXXXXX_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.HasFlag(Keys.Enter))
+            if (e.KeyCode == Keys.Enter)
             {
                 numericNotEmpty(sender);
             }

@@ -154,8 +154,7 @@ namespace LoggerReferenceTool
         }
         private void numericXXXXX_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyCode is tested as a flag, so a key code that shares bits with Enter also matches.
-            if (e.KeyCode.HasFlag(Keys.Enter))
+            if (e.KeyCode == Keys.Enter)
             {
                 numericNotEmpty(sender);
             }

@@ -221,6 +221,12 @@ namespace LoggerReferenceTool
 
             QRCoder.QRCodeGenerator qrg = new QRCoder.QRCodeGenerator();
             QRCoder.QRCodeData data = qrg.CreateQrCode(QRCodeText.Text, QRCoder.QRCodeGenerator.ECCLevel.M);
+            qrg.Dispose();
+            // The previous code and picture are replaced below, so they are released here.
+            if (myqrdata != null)
+                myqrdata.Dispose();
+            if (QRCodeImage.Image != null)
+                QRCodeImage.Image.Dispose();
 
             // Codes above version 6 are rejected because their modules would not fit the 246-byte
             // buffer.
@@ -247,6 +253,7 @@ namespace LoggerReferenceTool
             }
             else
             {
+                data.Dispose();
                 myqrdata = null;
                 QRCodeInfo.Text = "Can Not Generate.";
                 QRCodeImage.Image = null;

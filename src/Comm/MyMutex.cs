@@ -25,13 +25,13 @@ namespace LoggerReferenceTool.Comm
             try
             {
                 // Throws when the calling thread does not own the mutex; the empty catch absorbs
-                // that.
+                // that, and the handle is closed either way.
                 m_mutex.ReleaseMutex();
-                m_mutex.Close();
             }
             catch
             {
             }
+            m_mutex.Close();
         }
     }
 }

@@ -274,31 +274,31 @@ namespace LoggerReferenceTool.IniFile
                             break;
 
                         case enKey_GeneralSetting.SerialBaseNo:
-                            // The pattern allows up to 12 hex digits, but Convert.ToUInt16 throws
-                            // OverflowException above 0xFFFF (for example 0x10000), and nothing
-                            // here catches it. Text without the 0x prefix leaves 0.
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            // The pattern allows at most 4 hex digits after leading zeros, the
+                            // range of Convert.ToUInt16. Other text, such as a value without the
+                            // 0x prefix or above 0xFFFF, leaves 0.
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialBaseNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialIncrementValue:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialIncrementValue = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialNextNo:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialNextNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialLastNo:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialLastNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
@@ -488,28 +488,28 @@ namespace LoggerReferenceTool.IniFile
                         // through SerialLastNo staying adjacent and in this order in
                         // enKey_GeneralSetting.
                         case enKey_GeneralSetting.SerialBaseNo:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialBaseNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialIncrementValue:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialIncrementValue = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialNextNo:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialNextNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialLastNo:
-                            if (Regex.IsMatch(sbResult.ToString(), @"^0x[0-9a-fA-F]{1,12}$"))
+                            if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
                                 ui64SerialLastNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
