@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,15 @@ namespace LoggerReferenceTool.Tests
                     Assert.Equal(": Logging Data Clear", Ui.TakeMessageBox());
                     Ui.WaitFor(() => main.Get<Label>("userControl31.labelTemp").Text == "--.-", "the cleared display");
                     Assert.Equal(new[] { "0", "--.-" }, new[] { "labelCountHTEL", "labelMaxTemp" }.Select(label));
+
+                    // Tables without a record draw only the empty padding points and guide lines.
+                    var none = new SortedDictionary<DateTime, decimal?>();
+                    Assert.Equal(new[] { 60, 60, 60 }, Ui.Run(() =>
+                    {
+                        main.Get<UserControl3>("userControl31").UpdateView(none, none, none, none);
+                        return new[] { "chartImpact.X", "chartTemperature.Temperature", "chartTemperature.HTEL" }
+                            .Select(c => main.Get<Chart>("userControl31." + c.Split('.')[0]).Series[c.Split('.')[1]].Points.Count).ToArray();
+                    }));
                 }
                 finally
                 {

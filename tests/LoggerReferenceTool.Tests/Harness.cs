@@ -156,14 +156,17 @@ namespace LoggerReferenceTool.Tests
     {
         public readonly FormMain Form;
 
-        public MainWindow(string port, FormMain.enDemo mode)
+        public MainWindow(string port, FormMain.enDemo mode, bool newProgram = true)
         {
             // Each window starts as a new program does: FormMain's controllers are static.
-            var watch = new SerialControl.ReferenceDataControl();
-            SetStatic("_serialLogger", new SerialControl.SerialControllerLogger());
-            SetStatic("_serialBLE", new SerialControl.SerialControllerBLE());
-            SetStatic("_referenceWatch", watch);
-            SetStatic("_referenceData", watch.ReferenceData);
+            if (newProgram)
+            {
+                var watch = new SerialControl.ReferenceDataControl();
+                SetStatic("_serialLogger", new SerialControl.SerialControllerLogger());
+                SetStatic("_serialBLE", new SerialControl.SerialControllerBLE());
+                SetStatic("_referenceWatch", watch);
+                SetStatic("_referenceData", watch.ReferenceData);
+            }
             bool shown = false;
             Form = Ui.Run(() =>
             {

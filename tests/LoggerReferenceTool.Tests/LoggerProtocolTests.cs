@@ -164,6 +164,43 @@ namespace LoggerReferenceTool.Tests
             }
         }
 
+        [Fact]
+        public void SecondUpdateBySameController_SendsTheFileAgain()
+        {
+            byte[] fw = Enumerable.Range(0, 100).Select(i => (byte)i).ToArray();
+            using (var peer = new Peer(Port))
+            {
+                foreach (bool newProgram in new[] { true, false })
+                {
+                    using (var main = Recovery(peer, fw, newProgram))
+                    {
+                        Assert.Equal(fw, peer.Take(133).Skip(3).Take(100));
+                        peer.Send(0x06);
+                        peer.Expect(0x04);
+                        peer.Send(0x06);
+                        Assert.StartsWith(": ISP Download Completed.", Ui.TakeMessageBox());
+                        Ui.WaitFor(() => main.Form.IsDisposed, "the form to close");
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ReopenedPort_IsNotClosedByTheEndedWatchThread()
+        {
+            using (var peer = new Peer(Port))
+            {
+                var logger = new SerialControllerLogger { PortName = Port, Baurate = 9600 };
+                logger.SerialOpen();
+                logger.SerialWatchStart();
+                logger.SerialWatchStop();
+                Ui.WaitFor(() => !((Thread)MainWindow.Find(logger, "_serialThread")).IsAlive, "the watch thread to end");
+                Assert.True(logger.SerialOpen());
+                Assert.True(logger.IsSerialOpen());
+                logger.CloseSerialPort();
+            }
+        }
+
         /// <summary>Mode 1 window after a clean connect and settings read.</summary>
         private static MainWindow Connected(Peer peer)
         {
@@ -179,11 +216,11 @@ namespace LoggerReferenceTool.Tests
         }
 
         /// <summary>Mode 4 window, Recovery with the given image, started by the receiver's 'C'.</summary>
-        private MainWindow Recovery(Peer peer, byte[] image)
+        private MainWindow Recovery(Peer peer, byte[] image, bool newProgram = true)
         {
             string fw = Path.Combine(dir, "fw.bin");
             File.WriteAllBytes(fw, image);
-            var main = new MainWindow(Port, FormMain.enDemo.Firm_Update);
+            var main = new MainWindow(Port, FormMain.enDemo.Firm_Update, newProgram);
             Ui.Run(() =>
             {
                 var uc5 = main.Get<UserControl5>("userControl51");

@@ -95,7 +95,8 @@ namespace LoggerReferenceTool.Tests
             var ble = new SerialControllerBLE();
             byte[] data = Enumerable.Range(0x30, 27).Select(i => (byte)i).ToArray();
             byte[] report = Report(0xF6E5D4C3B2A1, 0x02, data);
-            byte[] first = new byte[] { 0x00, 0xFF, 0x0D, 0x2A, 0x04, 0x01, 0x01, 0x00, 0x7E }.Concat(report.Take(20)).ToArray();
+            // START_UP, a junk byte, an event without a body (length 0), then the report.
+            byte[] first = new byte[] { 0x00, 0xFF, 0x0D, 0x2A, 0x04, 0x01, 0x01, 0x00, 0x7E, 0x04, 0x05, 0x00 }.Concat(report.Take(20)).ToArray();
             // Fed in two reads, the report split across them, then a junk byte after it.
             foreach (byte[] chunk in new[] { first, report.Skip(20).Concat(new byte[] { 0x33 }).ToArray() })
             {
@@ -104,11 +105,11 @@ namespace LoggerReferenceTool.Tests
             }
 
             BACI_EventMessage[] events = ble.RcvDataQueue.ToArray();
-            Assert.Equal(new[] { "START_UP", "ADVERTISING_REPORT" }, events.Select(e => e.EventType.ToString()));
+            Assert.Equal(new[] { "START_UP", "5", "ADVERTISING_REPORT" }, events.Select(e => e.EventType.ToString()));
             Assert.Equal(BACI_EventMessage.Start_Up.enStatus.NORMAL, events[0].Payload.StartUp.status);
-            Assert.Equal(1, events[0].TotalLength);
-            var adv = events[1].Payload.AdvertisingReport;
-            Assert.Equal(38, events[1].TotalLength);
+            Assert.Equal(new[] { 1, 0 }, new int[] { events[0].TotalLength, events[1].Body.Count });
+            var adv = events[2].Payload.AdvertisingReport;
+            Assert.Equal(38, events[2].TotalLength);
             Assert.Equal(0xF6E5D4C3B2A1, adv.BD_Address);
             Assert.Equal(new object[] { (byte)0, (byte)27, (byte)0x02, (byte)0xC4, (byte)0xFF }, new object[] { adv.BD_Address_type, adv.Adv_data_len, adv.Event_Type, adv.RSSI, adv.RPA_WLI });
             Assert.Equal(data, adv.Adv_data);
@@ -145,6 +146,20 @@ namespace LoggerReferenceTool.Tests
                 new[] { tt.Count_HTELOver, tt.Count_LTELUnder, tt.Duration_HTELOver, tt.Duration_LTELUnder, tt.DurationBetween_HTWL_and_HTEL, tt.DurationBetween_LTWL_and_LTEL });
             Assert.Equal(new[] { t(2), t(6) }, new[] { tt.FirstOverTime_HTEL, tt.FirstUnderTime_LTEL });
             Assert.Equal(new object[] { 50f, t(0), -8f, t(6) }, new object[] { tt.MaxTemperature, tt.MaxTemperatureDetectTime, tt.MinTemperature, tt.MinTemperatureDetectTime });
+        }
+
+        [Fact]
+        public void Clones_DoNotChangeWithTheOriginal()
+        {
+            var term = Process(Settings(400, -50, 300, 0, 60), Reading(new DateTime(2026, 1, 1), 450));
+            var copy = term.Clone();
+            var row = term.LoggingData[0].Clone();
+            row.SetLoggerStatus(1, (byte)TerminalDataTable.LoggerStatus.ErrorFlag.HTEL);
+            term.LoggingData.Add(row);
+            term.TotalingData.Count_HTELOver++;
+            term.SettingData.SensingInterval = 10;
+            Assert.Equal(TerminalDataTable.LoggerStatus.ErrorFlag.NO_ERROR, term.LoggingData[0].LoggerStatus.ErrorStatus);
+            Assert.Equal(new[] { 1, 1, 60 }, new[] { copy.LoggingDataCount, copy.TotalingData.Count_HTELOver, copy.SettingData.SensingInterval });
         }
 
         // Each case starts from HTEL 40, HTWL 25, LTWL 0, LTEL -5 and types one value into one slider.
