@@ -559,7 +559,7 @@ namespace LoggerReferenceTool.IniFile
                         case enKey_GeneralSetting.SerialBaseNo:
                             // The base number is padded to 8 digits and the others to 12: 0x1A
                             // gives "0x0000001A" and "0x00000000001A". Both fit the read pattern
-                            // of 1 to 12 digits.
+                            // of leading zeros and at most 4 digits.
                             strValue = string.Format("0x{0:X8}", ui64SerialBaseNo);
                             break;
 
