@@ -8,7 +8,7 @@ namespace LoggerReferenceTool.SerialControl
     class CommonFunc
     {
         static short[] month_day = { 0, 31, 29, 31, 30, 31, 30,
-                34, 31, 30, 34, 30, 31 };
+                31, 31, 30, 31, 30, 31 };
         static ushort[] month_day_acc = { 0, 31, 59, 90, 120, 151, 181,
                212, 243, 273, 304, 334, 365 };
         static ushort[] month_day_acc_leap = { 0, 31, 60, 91, 121, 152, 182,
@@ -23,33 +23,33 @@ namespace LoggerReferenceTool.SerialControl
         {
             uint year, mon, day, hour, min, sec;
             ushort[] ma;
-            uint lyrs, days;
+            uint lyrs, secondsPerDay;
 
             ma = month_day_acc;
 
-            days = 24;
-            days *= 3600;
-            day = (uint)(time / days);
-            time = (uint)(time % days);
+            secondsPerDay = 24;
+            secondsPerDay *= 3600;
+            day = time / secondsPerDay;
+            time = time % secondsPerDay;
 
-            sec = (uint)(time % 60);
-            time = (uint)(time - sec);
-            min = (uint)(time / 60);
+            sec = time % 60;
+            time = time - sec;
+            min = time / 60;
 
-            hour = (uint)(min / 60);
+            hour = min / 60;
             min %= 60;
 
             // 1461 days is one 4-year cycle whose first year, a multiple of 4 from 2000, has 366
             // days.
-            lyrs = (uint)(day / 1461) * 4;
-            day -= 1461 * (uint)(lyrs / 4);
+            lyrs = day / 1461 * 4;
+            day -= 1461 * (lyrs / 4);
 
             // Past the first, leap year of the cycle, each of the remaining years has 365 days.
             if (day >= 366)
             {
                 day -= 366;
                 lyrs++;
-                year = (uint)((day / 365) + lyrs + 2000);
+                year = (day / 365) + lyrs + 2000;
                 day %= 365;
             }
             else
@@ -72,8 +72,8 @@ namespace LoggerReferenceTool.SerialControl
                 }
             }
 
-            mon = (uint)(mon + 1);
-            day = (uint)(day - ma[mon - 1] + 1);
+            mon = mon + 1;
+            day = day - ma[mon - 1] + 1;
 
             return new DateTime((int)year, (int)mon, (int)day,
                 (int)hour, (int)min, (int)sec);
@@ -88,9 +88,9 @@ namespace LoggerReferenceTool.SerialControl
             int sec = (dt.Hour * 3600) + (dt.Minute * 60) + dt.Second;
             uint yrs = (uint)(dt.Year - 2000);
 
-            uint day = (uint)(yrs / 4);
+            uint day = yrs / 4;
             day *= 1461;
-            day += (uint)(365 * (yrs % 4));
+            day += 365 * (yrs % 4);
             // Adds the extra day of the cycle's leap year unless dt lies in January or February of
             // that leap year.
             if (dt.Year % 4 != 0 || dt.Month > 2)
