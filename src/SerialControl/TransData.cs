@@ -60,16 +60,13 @@ namespace LoggerReferenceTool.SerialControl
         public Byte ToByteData(int idx)
         {
             // Out-of-range indexes return 0 instead of throwing; a negative index still throws.
-            Byte[] b = new Byte[Data.Count];
-
             if (idx >= Data.Count)
             {
                 return new Byte();
             }
             else
             {
-                b = Data.ToArray();
-                return b[idx];
+                return Data.ToArray()[idx];
             }
         }
 
@@ -81,8 +78,7 @@ namespace LoggerReferenceTool.SerialControl
         public TransData Clone()
         {
             // Clone copies the list, so changes to either object do not affect the other.
-            var rtn = new TransData(this.Data);
-            return rtn;
+            return new TransData(this.Data);
         }
     }
 }
