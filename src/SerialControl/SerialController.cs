@@ -370,11 +370,11 @@ namespace LoggerReferenceTool.SerialControl
             {
                 // ReadByte returns -1 only at end of stream; timeouts arrive as TimeoutException
                 // and are ignored below.
-                int buff = _serialPort.ReadByte();
+                int readValue = _serialPort.ReadByte();
 
-                if (buff >= 0)
+                if (readValue >= 0)
                 {
-                    byte byteData = (byte)buff;
+                    byte byteData = (byte)readValue;
 
                     lock (rcvByteQueue)
                     {

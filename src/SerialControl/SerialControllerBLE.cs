@@ -608,12 +608,12 @@ namespace LoggerReferenceTool.SerialControl
         {
             try
             {
-                var tmpEvent = new BACI_EventMessage(
+                var expectedEvent = new BACI_EventMessage(
                                     BACI_Message.enPacketType.EVT,
                                     BACI_Message.enEventType.START_UP,
                                     1);
 
-                tmpEvent.Payload.StartUp.status = BACI_EventMessage.Start_Up.enStatus.NORMAL;
+                expectedEvent.Payload.StartUp.status = BACI_EventMessage.Start_Up.enStatus.NORMAL;
 
                 BACI_EventMessage recvEvent = null;
 
@@ -622,7 +622,7 @@ namespace LoggerReferenceTool.SerialControl
                 DateTime stratTime = DateTime.Now;
                 // Events other than the expected one are dequeued and discarded while waiting, so
                 // nothing else queued before start-up survives.
-                while ((recvEvent == null) || (!recvEvent.Equals(tmpEvent)))
+                while ((recvEvent == null) || (!recvEvent.Equals(expectedEvent)))
                 {
                     TimeSpan totalTime = DateTime.Now - stratTime;
                     if (totalTime.TotalSeconds > RECV_EVT_TIMEOUT_BACI_STARTUP)
@@ -654,7 +654,7 @@ namespace LoggerReferenceTool.SerialControl
             try
             {
 
-                var tmpEvent = new BACI_EventMessage(
+                var expectedEvent = new BACI_EventMessage(
                                     BACI_Message.enPacketType.EVT,
                                     BACI_Message.enEventType.COMMAND_COMPLETE,
                                     3);
@@ -662,16 +662,16 @@ namespace LoggerReferenceTool.SerialControl
 
                 // Only a completion for the set-random-address command with status 0 and no
                 // parameters ends the wait.
-                tmpEvent.Payload.CommandComplate.commandCode = BACI_Message.enOpcodeType.SET_RANDOM_ADDRESS;
-                tmpEvent.Payload.CommandComplate.status = 0x00;
-                tmpEvent.Payload.CommandComplate.commandParameterLength = 0x00;
+                expectedEvent.Payload.CommandComplate.commandCode = BACI_Message.enOpcodeType.SET_RANDOM_ADDRESS;
+                expectedEvent.Payload.CommandComplate.status = 0x00;
+                expectedEvent.Payload.CommandComplate.commandParameterLength = 0x00;
 
                 BACI_EventMessage recvEvent = null;
 
                 bool rtn = true;
 
                 DateTime stratTime = DateTime.Now;
-                while ((recvEvent == null) || (!recvEvent.Equals(tmpEvent)))
+                while ((recvEvent == null) || (!recvEvent.Equals(expectedEvent)))
                 {
                     TimeSpan totalTime = DateTime.Now - stratTime;
                     if (totalTime.TotalSeconds > RECV_EVT_TIMEOUT_BACI_COMMANDCOMPLATE)

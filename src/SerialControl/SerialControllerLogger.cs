@@ -1086,42 +1086,42 @@ namespace LoggerReferenceTool.SerialControl
         {
             try
             {
-                byte? isSerialRecv;
+                byte leadingByte;
 
                 lock (rcvByteQueue)
                 {
                     if (rcvByteQueue.Count == 0) return;
                     if (!this.IsXmodemMode)
                     {
-                        isSerialRecv = rcvByteQueue.Peek();
+                        leadingByte = rcvByteQueue.Peek();
 
                         //===================================================================
                         // 分割受信の確認
                         //===================================================================
-                        CommDef stateNow = null;
-                        // A leading byte with no entry leaves stateNow null. It is then handled as
+                        CommDef frameDef = null;
+                        // A leading byte with no entry leaves frameDef null. It is then handled as
                         // a one-byte unknown frame and NACKed.
-                        dicCommDef.TryGetValue((enDataType)isSerialRecv.Value, out stateNow);
-                        stateNow = stateNow ?? unknown;
+                        dicCommDef.TryGetValue((enDataType)leadingByte, out frameDef);
+                        frameDef = frameDef ?? unknown;
                         // The code waits until the whole frame for this leading type byte has
                         // arrived. A config data frame (0x21) needs 2 + 60 + 1 = 63 bytes; an ACK
                         // or NACK needs 1.
-                        if (rcvByteQueue.Count < stateNow.TotalLength)
+                        if (rcvByteQueue.Count < frameDef.TotalLength)
                             return;
 
                         // The response timer is stopped only once a complete frame is in hand.
                         protocolTimer.Stop();
                         ReadAllQueue();
 
-                        this.CheckAndResponse(stateNow);
+                        this.CheckAndResponse(frameDef);
                     }
                     else
                     {
-                        isSerialRecv = rcvByteQueue.Peek();
+                        leadingByte = rcvByteQueue.Peek();
                         // In XMODEM mode a single byte is handled at once. The exception is a
                         // first byte that could begin the Error sequence; then the code waits
                         // until the whole sequence can have arrived.
-                        if (isSerialRecv == Error.First() && rcvByteQueue.Count < Error.Length)
+                        if (leadingByte == Error.First() && rcvByteQueue.Count < Error.Length)
                         {
                             return;
                         }
@@ -1538,7 +1538,7 @@ namespace LoggerReferenceTool.SerialControl
         private byte[] CreateData_XmodemBlock(byte BN, byte[] data, int length)
         {
             // A short last block is padded with EOF (0x1A) up to 128 bytes.
-            byte[] fillData = Enumerable.Repeat((byte)EOF, block_data_size).ToArray();
+            byte[] fillData = Enumerable.Repeat(EOF, block_data_size).ToArray();
             Array.Copy(data, 0, fillData, 0, length);
             // The CRC covers all 128 padded bytes, not just the bytes read from the file. A short
             // last block therefore gets its CRC over the file bytes plus the EOF fill.
