@@ -52,10 +52,8 @@ namespace LoggerReferenceTool.SerialControl
             UploadDataBytes.AddRange(BitConverter.GetBytes(LTWLTime));
             UploadDataBytes.AddRange(BitConverter.GetBytes(SensingInterval));
             UploadDataBytes.Add(ImpactDetectingValue);
-            // These two bytes are always written as literal zeros, whatever LigMode and
-            // StartOption hold.
-            UploadDataBytes.Add(0);
-            UploadDataBytes.Add(0);
+            UploadDataBytes.Add(LigMode);
+            UploadDataBytes.Add(StartOption);
             UploadDataBytes.AddRange(new byte[3]);
             // Only the low 6 bytes go out, so any UniqID bit above 2^48 is dropped. For example,
             // 0x0001_0000_0000_0000 is sent as all zeros.

@@ -589,7 +589,7 @@ namespace LoggerReferenceTool.SerialControl
 
             // DateTimeは入ってくる値をBitConverterを使って捻じ曲げて格納
             loggingData.Time = 
-                CommonFunc.convert_to_DateTime(BitConverter.ToUInt32(AdvData.ToArray(), 9));
+                CommonFunc.convert_to_DateTime(BitConverter.ToUInt32(AdvData.ToArray(), (int)enOffset_AdvData.ServiceData.MEASURE_TIME));
 
 
 
@@ -637,9 +637,7 @@ namespace LoggerReferenceTool.SerialControl
             }
 
             // 2バイトを取得してshort型に変換して10で割る
-            int temp = BitConverter.ToInt16(byteData, offset);
-
-            return temp / 10.0f;
+            return BitConverter.ToInt16(byteData, offset) / 10.0f;
         }
    #endregion
 #region 受信データ制御処理 開始
@@ -708,9 +706,7 @@ namespace LoggerReferenceTool.SerialControl
                     {
                         return false;
                     }
-                    TerminalDataTable.TotalingDataTable ttlData = new TerminalDataTable.TotalingDataTable();
-
-                    termData.TotalingData = ttlData.Clone();
+                    termData.TotalingData = new TerminalDataTable.TotalingDataTable();
 
                     ret = true;
                 }
@@ -839,11 +835,11 @@ namespace LoggerReferenceTool.SerialControl
         /// 指定ファイルにCSVを出力するメソッド
         /// 最後尾の要素をログデータに、集計データは常に全てを出力する
         /// </summary>
-        /// <param name="flag">シリアル通信のオープンクローズの状態</param>
+        /// <param name="isSerialPortOpen">シリアル通信のオープンクローズの状態</param>
         private bool writeLineRefDataToCSV(TerminalDataTable.LoggingDataTable logData,
                                     TerminalDataTable.TotalingDataTable totalData,
                                     string fileName,
-                                    bool flag)
+                                    bool isSerialPortOpen)
         {
             bool ret = false;
             StreamWriter sw = null;
@@ -861,7 +857,7 @@ namespace LoggerReferenceTool.SerialControl
                                logData.AccelerationZ.ToString("0") + ",";
                 // In this row the column after the acceleration values is the serial port state,
                 // not pressure or VDD, so it does not line up with the full export's header.
-                csvString += flag.ToString() + ",";
+                csvString += isSerialPortOpen.ToString() + ",";
                 csvString += totalData.Count_HTELOver.ToString("0") + ",";
                 csvString += totalData.Count_LTELUnder.ToString("0") + ",";
                 csvString += totalData.DurationBetween_HTWL_and_HTEL.ToString("0") + ",";
