@@ -47,23 +47,23 @@ namespace LoggerReferenceTool
         /// <summary> 
         /// デフォルトズーム値(陰圧値)(- 4 ～ 4)
         /// </summary>
-        private decimal zoomI = 4m;
+        private decimal zoomI = ZOOM_MAX_I;
 
         /// <summary> 
         /// 最大値(正負の温度)(- 10 ～ 60)
         /// </summary>
-        private decimal zoomT_H = 60;
+        private decimal zoomT_H = ZOOM_MAX_T;
 
         /// <summary> 
         /// 最小値(正負の温度)(- 10 ～ 60)
         /// </summary>
-        private decimal zoomT_L = -10;
+        private decimal zoomT_L = ZOOM_MIN_T;
 
         /// <summary> 
         /// デフォルトズーム値(時間)
         /// </summary>
-        private decimal zoomIt = 60;
-        private decimal zoomTt = 60;
+        private decimal zoomIt = ZOOM_MAX_It;
+        private decimal zoomTt = ZOOM_MAX_Tt;
 
         private const int MAX_IMPCT_SCALE   =   4;
         private const int MIN_IMPCT_SCALE   =  -4;
@@ -213,23 +213,23 @@ namespace LoggerReferenceTool
             }
             else
             {
-                this.labelTemp.Text = string.Format(NO_DATA_TEMPERATURE_TEXT);
-                this.labelHumidity.Text = string.Format(NO_DATA_HUMIDITY_TEXT);
-                this.labelAirPressure.Text = string.Format(NO_DATA_HUMIDITY_TEXT);
+                this.labelTemp.Text = NO_DATA_TEMPERATURE_TEXT;
+                this.labelHumidity.Text = NO_DATA_HUMIDITY_TEXT;
+                this.labelAirPressure.Text = NO_DATA_HUMIDITY_TEXT;
             }
 
             //サンプリングレートの更新
             //総合セット中以外は、現在の計測状態が不明
             if (_fMain.IsSettingAndTotaling)
             {
-                int time_time;
-                this.labelUnit_Interval.Text = GetTimeUnit_MaxMinute(interval, out time_time);
-                this.labelInterval.Text = time_time.ToString(INTEGER_TEXT_FORMAT);
+                int time_Interval;
+                this.labelUnit_Interval.Text = GetTimeUnit_MaxMinute(interval, out time_Interval);
+                this.labelInterval.Text = time_Interval.ToString(INTEGER_TEXT_FORMAT);
             }
             else
             {
-                this.labelUnit_Interval.Text = string.Format(TIME_UNIT_SEC);
-                this.labelInterval.Text = string.Format(NO_DATA_INTEGER_TEXT);
+                this.labelUnit_Interval.Text = TIME_UNIT_SEC;
+                this.labelInterval.Text = NO_DATA_INTEGER_TEXT;
             }
         }
 
@@ -268,7 +268,7 @@ namespace LoggerReferenceTool
                 }
                 else
                 {
-                    this.labelHTEL_FirstTime.Text = string.Format(NO_DATA_DATETIME_TEXT);
+                    this.labelHTEL_FirstTime.Text = NO_DATA_DATETIME_TEXT;
                 }
                 if (totalingData.FirstUnderTime_LTEL.Ticks != 0)
                 {
@@ -276,23 +276,23 @@ namespace LoggerReferenceTool
                 }
                 else
                 {
-                    this.labelLTEL_FirstTime.Text = string.Format(NO_DATA_DATETIME_TEXT);
+                    this.labelLTEL_FirstTime.Text = NO_DATA_DATETIME_TEXT;
                 }
             }
             else
             {
-                this.labelUnit_HTWL_HTEL_Duration.Text = string.Format(TIME_UNIT_SEC);
-                this.labelUnit_LTWL_LTEL_Duration.Text = string.Format(TIME_UNIT_SEC);
-                this.labelUnit_HTEL_Duration.Text = string.Format(TIME_UNIT_SEC);
-                this.labelUnit_LTEL_Duration.Text = string.Format(TIME_UNIT_SEC);
-                this.labelCountHTEL.Text = string.Format(NO_DATA_INTEGER_TEXT);
-                this.labelCountLTEL.Text = string.Format(NO_DATA_INTEGER_TEXT);
-                this.labelHTWL_HTEL_Duration.Text = string.Format(NO_DATA_INTEGER_TEXT);
-                this.labelLTWL_LTEL_Duration.Text = string.Format(NO_DATA_INTEGER_TEXT);
-                this.labelHTEL_Duration.Text = string.Format(NO_DATA_INTEGER_TEXT);
-                this.labelLTEL_Duration.Text = string.Format(NO_DATA_INTEGER_TEXT);
-                this.labelHTEL_FirstTime.Text = string.Format(NO_DATA_DATETIME_TEXT);
-                this.labelLTEL_FirstTime.Text = string.Format(NO_DATA_DATETIME_TEXT);
+                this.labelUnit_HTWL_HTEL_Duration.Text = TIME_UNIT_SEC;
+                this.labelUnit_LTWL_LTEL_Duration.Text = TIME_UNIT_SEC;
+                this.labelUnit_HTEL_Duration.Text = TIME_UNIT_SEC;
+                this.labelUnit_LTEL_Duration.Text = TIME_UNIT_SEC;
+                this.labelCountHTEL.Text = NO_DATA_INTEGER_TEXT;
+                this.labelCountLTEL.Text = NO_DATA_INTEGER_TEXT;
+                this.labelHTWL_HTEL_Duration.Text = NO_DATA_INTEGER_TEXT;
+                this.labelLTWL_LTEL_Duration.Text = NO_DATA_INTEGER_TEXT;
+                this.labelHTEL_Duration.Text = NO_DATA_INTEGER_TEXT;
+                this.labelLTEL_Duration.Text = NO_DATA_INTEGER_TEXT;
+                this.labelHTEL_FirstTime.Text = NO_DATA_DATETIME_TEXT;
+                this.labelLTEL_FirstTime.Text = NO_DATA_DATETIME_TEXT;
             }
 
             //計算済の温度と時刻を書き込み
@@ -306,11 +306,11 @@ namespace LoggerReferenceTool
             }
             else
             {
-                this.labelMaxTemp.Text = string.Format(NO_DATA_TEMPERATURE_TEXT);
-                this.labelMinTemp.Text = string.Format(NO_DATA_TEMPERATURE_TEXT);
+                this.labelMaxTemp.Text = NO_DATA_TEMPERATURE_TEXT;
+                this.labelMinTemp.Text = NO_DATA_TEMPERATURE_TEXT;
 
-                this.labelMaxTempTime.Text = string.Format(NO_DATA_DATETIME_TEXT);
-                this.labelMinTempTime.Text = string.Format(NO_DATA_DATETIME_TEXT);
+                this.labelMaxTempTime.Text = NO_DATA_DATETIME_TEXT;
+                this.labelMinTempTime.Text = NO_DATA_DATETIME_TEXT;
             }
 
         }
@@ -320,7 +320,7 @@ namespace LoggerReferenceTool
             if (isEnableLoggingData==true)
             {
                 //Vdd計算結果の書き込み
-                this.labelVddLevel.Text = ((double)vddLevel / (double)10).ToString(TEMPERATURE_TEXT_FORMAT);
+                this.labelVddLevel.Text = ((double)vddLevel / 10).ToString(TEMPERATURE_TEXT_FORMAT);
                 //ステータス情報結果書き込み
                 //エラーでなければ青色コメント
                 if (loggerStatus.ErrorStatus != SerialControl.TerminalDataTable.LoggerStatus.ErrorFlag.NO_ERROR)
@@ -336,8 +336,8 @@ namespace LoggerReferenceTool
             }
             else
             {
-                this.labelVddLevel.Text = string.Format("-.-");
-                this.labelErrorStatus.Text = string.Format("");
+                this.labelVddLevel.Text = "-.-";
+                this.labelErrorStatus.Text = "";
             }
         }
 
@@ -622,8 +622,6 @@ namespace LoggerReferenceTool
             System.Windows.Forms.DataVisualization.Charting.Series series = chart.Series[SeriesName];
             series.Points.Clear();
 
-            DateTime axisTime = graphDataTable.FirstOrDefault().Key;
-
             foreach (var data in graphDataTable)
             {
 
@@ -646,10 +644,8 @@ namespace LoggerReferenceTool
 
                 axisValue /= valueScale;
 
-                //取得データ件数分現在時刻を更新
-                axisTime = data.Key;
                 System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint = new System.Windows.Forms.DataVisualization.Charting.DataPoint();
-                dataPoint.SetValueXY(axisTime.ToString(AXIS_X_DATETIME_TEXT_FORMAT), axisValue);
+                dataPoint.SetValueXY(data.Key.ToString(AXIS_X_DATETIME_TEXT_FORMAT), axisValue);
                 series.Points.Add(dataPoint);
             }
 
@@ -663,7 +659,7 @@ namespace LoggerReferenceTool
             }
         }
 
-        private void showMinorLine(string ChartName, string SeriesName, SortedDictionary<DateTime, decimal?>.KeyCollection timeLines, decimal EL)
+        private void showMinorLine(string ChartName, string SeriesName, SortedDictionary<DateTime, decimal?>.KeyCollection timeLines, decimal lineValue)
         {
             System.Windows.Forms.DataVisualization.Charting.Chart chart =
                 (System.Windows.Forms.DataVisualization.Charting.Chart)this.Controls[ChartName];
@@ -671,23 +667,20 @@ namespace LoggerReferenceTool
             System.Windows.Forms.DataVisualization.Charting.Series series = chart.Series[SeriesName];
             series.Points.Clear();
 
-            DateTime DT = timeLines.FirstOrDefault();
-
             //ロガー設定値が設定レンジを超えている場合はレンジの最大最小値にする
-            decimal plotEL = (EL > TEMP60_T) ? TEMP60_T : (EL < MIN_TEMP_PLOT) ? MIN_TEMP_PLOT : EL;
+            decimal plotValue = (lineValue > TEMP60_T) ? TEMP60_T : (lineValue < MIN_TEMP_PLOT) ? MIN_TEMP_PLOT : lineValue;
             foreach (DateTime timeLine in timeLines)
             {
-                System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint2 = new System.Windows.Forms.DataVisualization.Charting.DataPoint();
-                DT = timeLine;
-                dataPoint2.SetValueXY(DT.ToString(AXIS_X_DATETIME_TEXT_FORMAT), plotEL);
-                series.Points.Add(dataPoint2);
+                System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint = new System.Windows.Forms.DataVisualization.Charting.DataPoint();
+                dataPoint.SetValueXY(timeLine.ToString(AXIS_X_DATETIME_TEXT_FORMAT), plotValue);
+                series.Points.Add(dataPoint);
             }
             //ヒストリバッファの最大件数を満たしていない（HTERM初回立ち上げ時）場合は、足りない分のデータ（チャートのX軸位置）に空データを描画
             for (int i = timeLines.Count; i < _MAX_AXIS_X; i++)
             {
-                System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint2 = new System.Windows.Forms.DataVisualization.Charting.DataPoint();
-                dataPoint2.SetValueXY(" ", plotEL);
-                series.Points.Add(dataPoint2);
+                System.Windows.Forms.DataVisualization.Charting.DataPoint dataPoint = new System.Windows.Forms.DataVisualization.Charting.DataPoint();
+                dataPoint.SetValueXY(" ", plotValue);
+                series.Points.Add(dataPoint);
             }
 
         }
@@ -762,33 +755,33 @@ namespace LoggerReferenceTool
             //グラフの再描画
             //第1列第2行目
             int chartHeightOrigin = 190;
-            int chartHeight,chartWidth,chartctrlWidth;
+            int chartHeight,chartImpactLeft,chartctrlWidth;
             //グラフ高さ
-            chartHeight = this.Size.Height - 10-190;
+            chartHeight = this.Size.Height - 10-chartHeightOrigin;
             //グラフ幅
             chartctrlWidth = (this.Size.Width - 6 - 19 - 19) / 2;
-            chartWidth = 19+chartctrlWidth + 6 ;
+            chartImpactLeft = 19+chartctrlWidth + 6 ;
             chartTemperature.Location = new System.Drawing.Point(19, chartHeightOrigin);
             chartTemperature.Size = new System.Drawing.Size(chartctrlWidth, chartHeight);
 
             //チャート[陰圧値]の再描画
             //第2列第2行目
-            chartImpact.Location = new System.Drawing.Point(chartWidth, chartHeightOrigin);
+            chartImpact.Location = new System.Drawing.Point(chartImpactLeft, chartHeightOrigin);
             chartImpact.Size = new System.Drawing.Size(chartctrlWidth, chartHeight);
 
             //チャート内ボタンの位置調整
-            this.label4.Location = new System.Drawing.Point(chartWidth +chartctrlWidth-32, (int)((chartHeightOrigin+chartHeight) * 0.875));
+            this.label4.Location = new System.Drawing.Point(chartImpactLeft +chartctrlWidth-32, (int)((chartHeightOrigin+chartHeight) * 0.875));
             this.label5.Location = new System.Drawing.Point(19 + chartctrlWidth - 32, (int)((chartHeightOrigin + chartHeight) * 0.875));
 
             this.btnMinusT.Location = new System.Drawing.Point(24-1, 219);
-            this.btnPlusT.Location = new System.Drawing.Point(24-1, 190+4);
+            this.btnPlusT.Location = new System.Drawing.Point(24-1, chartHeightOrigin+4);
             this.btnMinusTt.Location = new System.Drawing.Point(19+chartctrlWidth -48, chartHeightOrigin+chartHeight -24-1);
             this.btnPlusTt.Location = new System.Drawing.Point(19+chartctrlWidth - 23, chartHeightOrigin+chartHeight -24-1);
 
-            this.btnMinusI.Location = new System.Drawing.Point(chartWidth+4, 219);
-            this.btnPlusI.Location = new System.Drawing.Point(chartWidth+4, 190+4);
-            this.btnMinusIt.Location = new System.Drawing.Point(chartWidth+chartctrlWidth -46, chartHeightOrigin+chartHeight -24-1);
-            this.btnPlusIt.Location = new System.Drawing.Point(chartWidth+chartctrlWidth - 23, chartHeightOrigin+chartHeight -24-1);
+            this.btnMinusI.Location = new System.Drawing.Point(chartImpactLeft+4, 219);
+            this.btnPlusI.Location = new System.Drawing.Point(chartImpactLeft+4, chartHeightOrigin+4);
+            this.btnMinusIt.Location = new System.Drawing.Point(chartImpactLeft+chartctrlWidth -46, chartHeightOrigin+chartHeight -24-1);
+            this.btnPlusIt.Location = new System.Drawing.Point(chartImpactLeft+chartctrlWidth - 23, chartHeightOrigin+chartHeight -24-1);
 
 
         }
