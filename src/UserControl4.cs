@@ -45,8 +45,8 @@ namespace LoggerReferenceTool
             {
                 // These dash patterns have the same shape as a two-digit reading, so the labels
                 // keep their layout.
-                this.labelTemp.Text = string.Format(NO_DATA_TEMPERATURE_TEXT);
-                this.labelHumidity.Text = string.Format(NO_DATA_HUMIDITY_TEXT);
+                this.labelTemp.Text = NO_DATA_TEMPERATURE_TEXT;
+                this.labelHumidity.Text = NO_DATA_HUMIDITY_TEXT;
             }
         }
 
@@ -127,14 +127,14 @@ namespace LoggerReferenceTool
             this.labelMeasState.UseMnemonic = false;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.labelMeasState);
-            this.Controls.Add((Control)this.label1);
-            this.Controls.Add((Control)this.label5);
-            this.Controls.Add((Control)this.labelTemp);
-            this.Controls.Add((Control)this.label4);
-            this.Controls.Add((Control)this.label2);
-            this.Controls.Add((Control)this.label3);
-            this.Controls.Add((Control)this.labelHumidity);
+            this.Controls.Add(this.labelMeasState);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.labelTemp);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.labelHumidity);
             this.Name = "UserControl4";
             this.Size = new System.Drawing.Size(818, 595);
             this.ResumeLayout(false);

@@ -92,11 +92,11 @@ namespace LoggerReferenceTool
         private void labelFileName_DragDrop(object sender, DragEventArgs e)
         {
             //ドロップされたすべてのファイル名を取得する
-            string[] fileName = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+            string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop, false);
 
             // Only the first dropped path that is an existing file is taken. Folders fail
             // File.Exists and are skipped.
-            foreach (string file in fileName)
+            foreach (string file in fileNames)
             {
                 //ファイルかどうか調べる
                 if (File.Exists(file))
@@ -212,8 +212,8 @@ namespace LoggerReferenceTool
             this.groupSetting.SuspendLayout();
             this.groupFile.SuspendLayout();
             this.SuspendLayout();
-            this.groupMode.Controls.Add((Control)this.radioRecovery);
-            this.groupMode.Controls.Add((Control)this.radioNormal);
+            this.groupMode.Controls.Add(this.radioRecovery);
+            this.groupMode.Controls.Add(this.radioNormal);
             this.groupMode.Location = new System.Drawing.Point(27, 31);
             this.groupMode.Name = "groupMode";
             this.groupMode.Size = new System.Drawing.Size(201, 68);
@@ -243,20 +243,20 @@ namespace LoggerReferenceTool
             this.buttonDL.Text = "Download";
             this.buttonDL.UseVisualStyleBackColor = true;
             this.buttonDL.Click += new EventHandler(this.buttonDL_Click);
-            this.groupSetting.Controls.Add((Control)this.labelErrorDetection_Value);
-            this.groupSetting.Controls.Add((Control)this.labelBlockSize_Value);
-            this.groupSetting.Controls.Add((Control)this.labelProtocol_Value);
-            this.groupSetting.Controls.Add((Control)this.labelStop_Value);
-            this.groupSetting.Controls.Add((Control)this.labelParity_Value);
-            this.groupSetting.Controls.Add((Control)this.labelData_Value);
-            this.groupSetting.Controls.Add((Control)this.labelBaudRate_Value);
-            this.groupSetting.Controls.Add((Control)this.labelErrorDetection);
-            this.groupSetting.Controls.Add((Control)this.labelBlockSize);
-            this.groupSetting.Controls.Add((Control)this.labelProtocol);
-            this.groupSetting.Controls.Add((Control)this.labelStop);
-            this.groupSetting.Controls.Add((Control)this.labelParity);
-            this.groupSetting.Controls.Add((Control)this.labelData);
-            this.groupSetting.Controls.Add((Control)this.labelBaudRate);
+            this.groupSetting.Controls.Add(this.labelErrorDetection_Value);
+            this.groupSetting.Controls.Add(this.labelBlockSize_Value);
+            this.groupSetting.Controls.Add(this.labelProtocol_Value);
+            this.groupSetting.Controls.Add(this.labelStop_Value);
+            this.groupSetting.Controls.Add(this.labelParity_Value);
+            this.groupSetting.Controls.Add(this.labelData_Value);
+            this.groupSetting.Controls.Add(this.labelBaudRate_Value);
+            this.groupSetting.Controls.Add(this.labelErrorDetection);
+            this.groupSetting.Controls.Add(this.labelBlockSize);
+            this.groupSetting.Controls.Add(this.labelProtocol);
+            this.groupSetting.Controls.Add(this.labelStop);
+            this.groupSetting.Controls.Add(this.labelParity);
+            this.groupSetting.Controls.Add(this.labelData);
+            this.groupSetting.Controls.Add(this.labelBaudRate);
             this.groupSetting.Location = new System.Drawing.Point(27, 156);
             this.groupSetting.Name = "groupSetting";
             this.groupSetting.Size = new System.Drawing.Size(225, 213);
@@ -347,8 +347,8 @@ namespace LoggerReferenceTool
             this.labelBaudRate.Size = new System.Drawing.Size(69, 15);
             this.labelBaudRate.TabIndex = 0;
             this.labelBaudRate.Text = "Baud rate : ";
-            this.groupFile.Controls.Add((Control)this.buttonBrowse);
-            this.groupFile.Controls.Add((Control)this.labelFileName);
+            this.groupFile.Controls.Add(this.buttonBrowse);
+            this.groupFile.Controls.Add(this.labelFileName);
             this.groupFile.Location = new System.Drawing.Point(27, 105);
             this.groupFile.Name = "groupFile";
             this.groupFile.Size = new System.Drawing.Size(420, 45);
@@ -380,11 +380,11 @@ namespace LoggerReferenceTool
             this.labelProgress.Visible = false;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7f, 15f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.labelProgress);
-            this.Controls.Add((Control)this.groupFile);
-            this.Controls.Add((Control)this.groupSetting);
-            this.Controls.Add((Control)this.buttonDL);
-            this.Controls.Add((Control)this.groupMode);
+            this.Controls.Add(this.labelProgress);
+            this.Controls.Add(this.groupFile);
+            this.Controls.Add(this.groupSetting);
+            this.Controls.Add(this.buttonDL);
+            this.Controls.Add(this.groupMode);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 9f);
             this.Name = "UserControl5";
             this.Size = new System.Drawing.Size(818, 595);

@@ -90,11 +90,11 @@ namespace LoggerReferenceTool
 
                 // Each area's 2-bit field maps directly onto a LockActionList index, so that
                 // list's order must match the device encoding.
-                UserLockAction.SelectedIndex = Convert.ToInt32((param.LockStatus >> 0) & 0x3);
-                TidLockAction.SelectedIndex = Convert.ToInt32((param.LockStatus >> 2) & 0x3);
-                EpcLockAction.SelectedIndex = Convert.ToInt32((param.LockStatus >> 4) & 0x3);
-                AccLockAction.SelectedIndex = Convert.ToInt32((param.LockStatus >> 6) & 0x3);
-                KillLockAction.SelectedIndex = Convert.ToInt32((param.LockStatus >> 8) & 0x3);
+                UserLockAction.SelectedIndex = (param.LockStatus >> 0) & 0x3;
+                TidLockAction.SelectedIndex = (param.LockStatus >> 2) & 0x3;
+                EpcLockAction.SelectedIndex = (param.LockStatus >> 4) & 0x3;
+                AccLockAction.SelectedIndex = (param.LockStatus >> 6) & 0x3;
+                KillLockAction.SelectedIndex = (param.LockStatus >> 8) & 0x3;
 
                 QRCodeMag.Text = param.QRCodeMag.ToString();
             }
@@ -154,8 +154,7 @@ namespace LoggerReferenceTool
                 _state = State.NG;
             }
 
-            string _str = _tbox.Text.ToLower();
-            byte[] byteArray = Encoding.ASCII.GetBytes(_str);
+            byte[] byteArray = Encoding.ASCII.GetBytes(_tbox.Text.ToLower());
             foreach (byte b in byteArray)
             {
                 if(b < '0' || b > '9')
@@ -234,8 +233,7 @@ namespace LoggerReferenceTool
             {
                 myqrdata = data;
                 QRCode qr = new QRCode(data);
-                Bitmap bitmap = qr.GetGraphic(3);
-                QRCodeImage.Image = bitmap;
+                QRCodeImage.Image = qr.GetGraphic(3);
                 QRCodeInfo.Text = "Type: " + data.Version + ". Error Correct Lvel: M.";
 
                 // At magnification 4, codes of version 3 or higher are marked yellow. This blocks
@@ -357,7 +355,7 @@ namespace LoggerReferenceTool
 
             for (int y = 0; y < list_ba.Count; ++y)
             {
-                // The matrix is square, so the row count also bounds the columns at line 316.
+                // The matrix is square, so the row count also bounds the columns below.
                 if (y >= 4 && y < (list_ba.Count - 4))
                 {
                     k = 0;

@@ -387,9 +387,9 @@ namespace LoggerReferenceTool
                 // neighbours that still hold old values.
                 ClrHumdyEventHandler();
 
-                bindingSliderHHumdyEL.SetParam((int)param.HHumdyEL);
-                bindingSliderLHumdyEL.SetParam((int)param.LHumdyEL);
-                bindingSliderHHumdyWL.SetParam((int)param.HHumdyWL);
+                bindingSliderHHumdyEL.SetParam(param.HHumdyEL);
+                bindingSliderLHumdyEL.SetParam(param.LHumdyEL);
+                bindingSliderHHumdyWL.SetParam(param.HHumdyWL);
                 // Walks from the largest unit down and keeps the first that divides the time
                 // exactly, e.g. 7200 s shows as 2 hour and 90 s as 90 sec. Index 0 (1 s) divides
                 // everything, so some unit is always chosen.
@@ -404,7 +404,7 @@ namespace LoggerReferenceTool
                         break;
                     }
                 }
-                bindingSliderLHumdyWL.SetParam((int)param.LHumdyWL);
+                bindingSliderLHumdyWL.SetParam(param.LHumdyWL);
                 for (int i = SecParUnit.Length - 1; i >= 0; i--)
                 {
                     if ((param.LHumdyWLTime % SecParUnit[i]) == 0)
