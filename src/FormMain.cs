@@ -38,10 +38,10 @@ namespace LoggerReferenceTool
         private SortedDictionary<DateTime, decimal?> _impactZ_Table = new SortedDictionary<DateTime, decimal?>();
         private SortedDictionary<DateTime, decimal?> _temperature_Table = new SortedDictionary<DateTime, decimal?>();
 
-        private System.Diagnostics.PerformanceCounter pc1 = new System.Diagnostics.PerformanceCounter("Processor", "% Processor Time", "_Total");
-        private System.Diagnostics.PerformanceCounter pc2 = new System.Diagnostics.PerformanceCounter("System", "Context switches/sec");
-        private System.Diagnostics.PerformanceCounter pc3 = new System.Diagnostics.PerformanceCounter("Memory", "Pages/sec");
-        private System.Diagnostics.PerformanceCounter pc4 = new System.Diagnostics.PerformanceCounter("PhysicalDisk", "% Idle Time", "_Total");
+        private System.Diagnostics.PerformanceCounter processorTimeCounter = new System.Diagnostics.PerformanceCounter("Processor", "% Processor Time", "_Total");
+        private System.Diagnostics.PerformanceCounter contextSwitchCounter = new System.Diagnostics.PerformanceCounter("System", "Context switches/sec");
+        private System.Diagnostics.PerformanceCounter memoryPagesCounter = new System.Diagnostics.PerformanceCounter("Memory", "Pages/sec");
+        private System.Diagnostics.PerformanceCounter diskIdleTimeCounter = new System.Diagnostics.PerformanceCounter("PhysicalDisk", "% Idle Time", "_Total");
 
         private FormDebugBLE formDbg = new FormDebugBLE();
 
@@ -471,7 +471,7 @@ namespace LoggerReferenceTool
             try
             {
                 // ログデータ表示対象データを抽出する
-                Int64 include_long_viewer = Convert.ToInt64(ViewBDAddress, 16);
+                Int64 selectedBDAddress = Convert.ToInt64(ViewBDAddress, 16);
                 // Selection is reset before the search, so if the address no longer matches any
                 // terminal the view falls back to the empty display and the BLE Monitor tab is
                 // blocked again.
@@ -481,7 +481,7 @@ namespace LoggerReferenceTool
                 {
                     // There is no break, so if two entries share an address the last one in
                     // TerminalData wins.
-                    if (data.BDAddress == include_long_viewer)
+                    if (data.BDAddress == selectedBDAddress)
                     {
                         _terminalDataDisplay = data;
                         _isLoggerSelected = true;
@@ -519,9 +519,9 @@ namespace LoggerReferenceTool
                     if (!_temperature_Table.ContainsKey(data.Time))
                     {
                         _temperature_Table.Add(data.Time, (decimal?)data.Temperature);
-                        _impactX_Table.Add(data.Time, (decimal?)data.AccelerationX);
-                        _impactY_Table.Add(data.Time, (decimal?)data.AccelerationY);
-                        _impactZ_Table.Add(data.Time, (decimal?)data.AccelerationZ);
+                        _impactX_Table.Add(data.Time, data.AccelerationX);
+                        _impactY_Table.Add(data.Time, data.AccelerationY);
+                        _impactZ_Table.Add(data.Time, data.AccelerationZ);
 
                         if (_temperature_Table.Count >= userControl31.MAX_AXIS_X ||
                             _impactX_Table.Count >= userControl31.MAX_AXIS_X ||
@@ -607,8 +607,7 @@ namespace LoggerReferenceTool
 
         public string[] GetLoggerBDAddressList()
         {
-            string tempstr;
-            List<string> templist = new List<string>();
+            List<string> bdAddressList = new List<string>();
             // The analysis thread adds newly heard loggers under this lock.
             lock (_referenceData)
             {
@@ -617,32 +616,29 @@ namespace LoggerReferenceTool
                     // Addresses are formatted as 12 uppercase hex digits with leading zeros, for
                     // example 0x1A2B becomes 00000000 1A2B without the space. This round-trips with
                     // the Convert.ToInt64(..., 16) parsing used elsewhere.
-                    tempstr = data.BDAddress.ToString("X12");
-                    templist.Add(tempstr);
+                    bdAddressList.Add(data.BDAddress.ToString("X12"));
                 }
             }
-            return templist.ToArray();
+            return bdAddressList.ToArray();
         }
 
         public void SaveLoggingData()
         {
             Int64 BDAadderss = Convert.ToInt64(ViewBDAddress, 16);
-            string tempstr1, tempstr2;
-
-            tempstr1 = Directory.GetCurrentDirectory();
+            string filePath;
 
             // The file name combines the address and the local time to the second, for example
             // AABBCCDDEEFF_20240101_120000.csv, in the current working directory. Two saves in the
             // same second target the same path.
-            tempstr2 = tempstr1 + "\\" + ViewBDAddress + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".csv";
+            filePath = Directory.GetCurrentDirectory() + "\\" + ViewBDAddress + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".csv";
 
-            if (_referenceWatch.OutputLoggingDataFile(BDAadderss, tempstr2, true))
+            if (_referenceWatch.OutputLoggingDataFile(BDAadderss, filePath, true))
             {
-                MessageBox.Show("File Output\r\n " + tempstr2);
+                MessageBox.Show("File Output\r\n " + filePath);
             }
             else
             {
-                MessageBox.Show("File Output Failed\r\n " + tempstr2, "NG", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("File Output Failed\r\n " + filePath, "NG", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         
@@ -651,9 +647,9 @@ namespace LoggerReferenceTool
 			Int64 BDAadderss = Convert.ToInt64(ViewBDAddress, 16);
 			// Both clears are always attempted, even if the first one fails. Success is reported
 			// only when both return true.
-			bool clear1 = _referenceWatch.ClearLoggingData(BDAadderss);
-            bool clear2 = _referenceWatch.ClearTotalingData(BDAadderss);
-			if (clear1 && clear2)
+			bool loggingCleared = _referenceWatch.ClearLoggingData(BDAadderss);
+            bool totalingCleared = _referenceWatch.ClearTotalingData(BDAadderss);
+			if (loggingCleared && totalingCleared)
 			{
                 MessageBox.Show("Logging Data Clear");
             }
