@@ -437,7 +437,7 @@ namespace LoggerReferenceTool
                 radioRTCAuto.Checked = true;
             }
 
-            numericSerialNextNo.Value = IniFileCtrl.clsGeneralSetting.ui64SerialNextNo;
+            numericSerialNextNo.Value = IniFileCtrl.clsGeneralSetting.ui16SerialNextNo;
 
             tempUnit = IniFileCtrl.clsGeneralSetting.ui16TempUnit;
         }
@@ -568,9 +568,9 @@ namespace LoggerReferenceTool
                 // (wrapping past 0xFFFF); base and increment are kept as the ini holds them.
                 IniFileCtrl.clsGeneralSetting.ReadSerialNoCtrl();
                 UInt16 lastNo = (UInt16)numericSerialNextNo.Value;
-                UInt16 nextNo = (UInt16)(lastNo + IniFileCtrl.clsGeneralSetting.ui64SerialIncrementValue);
-                IniFileCtrl.clsGeneralSetting.WriteSerialNoCtrl(IniFileCtrl.clsGeneralSetting.ui64SerialBaseNo,
-                    IniFileCtrl.clsGeneralSetting.ui64SerialIncrementValue, nextNo, lastNo);
+                UInt16 nextNo = (UInt16)(lastNo + IniFileCtrl.clsGeneralSetting.ui16SerialIncrementValue);
+                IniFileCtrl.clsGeneralSetting.WriteSerialNoCtrl(IniFileCtrl.clsGeneralSetting.ui16SerialBaseNo,
+                    IniFileCtrl.clsGeneralSetting.ui16SerialIncrementValue, nextNo, lastNo);
                 numericSerialNextNo.Value = nextNo;
             }
             catch (Exception ex)

@@ -93,10 +93,10 @@ namespace LoggerReferenceTool.IniFile
             /// <summary>
             /// The four serial fields hold 0 to 0xFFFF.
             /// </summary>
-            public static UInt16 ui64SerialBaseNo;
-            public static UInt16 ui64SerialIncrementValue;
-            public static UInt16 ui64SerialNextNo;
-            public static UInt16 ui64SerialLastNo;
+            public static UInt16 ui16SerialBaseNo;
+            public static UInt16 ui16SerialIncrementValue;
+            public static UInt16 ui16SerialNextNo;
+            public static UInt16 ui16SerialLastNo;
             public static int intImpactDetectingThreshold_Select;
             public static decimal decImpactDetectingThresholdValue;
             public static int intImpactDetectingThresholdStep;
@@ -150,10 +150,10 @@ namespace LoggerReferenceTool.IniFile
                 intSensingInterval_Select = 0;
                 decSensingIntervalSeconds = 2;
                 decSensingIntervalMinutes = 1;
-                ui64SerialBaseNo = 0;
-                ui64SerialIncrementValue = 0;
-                ui64SerialNextNo = 0;
-                ui64SerialLastNo = 0;
+                ui16SerialBaseNo = 0;
+                ui16SerialIncrementValue = 0;
+                ui16SerialNextNo = 0;
+                ui16SerialLastNo = 0;
                 intImpactDetectingThreshold_Select = 0;
                 decImpactDetectingThresholdValue = default(decimal);
                 intImpactDetectingThresholdStep = 1;
@@ -279,28 +279,28 @@ namespace LoggerReferenceTool.IniFile
                             // 0x prefix or above 0xFFFF, leaves 0.
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialBaseNo = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialBaseNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialIncrementValue:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialIncrementValue = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialIncrementValue = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialNextNo:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialNextNo = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialNextNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialLastNo:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialLastNo = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialLastNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
@@ -462,12 +462,12 @@ namespace LoggerReferenceTool.IniFile
                 StringBuilder sbResult = new StringBuilder(1024);
 
                 // キーリストを定義していない場合は初期設定を行う
-                ui64SerialBaseNo = 0;
+                ui16SerialBaseNo = 0;
                 // Only the four serial fields are reset and reread here; all other settings keep
                 // their current values.
-                ui64SerialIncrementValue = 0;
-                ui64SerialNextNo = 0;
-                ui64SerialLastNo = 0;
+                ui16SerialIncrementValue = 0;
+                ui16SerialNextNo = 0;
+                ui16SerialLastNo = 0;
 
                 // キーリストから設定を確認
                 for (enKey_GeneralSetting enKey = enKey_GeneralSetting.SerialBaseNo; enKey <= enKey_GeneralSetting.SerialLastNo; enKey++)
@@ -490,28 +490,28 @@ namespace LoggerReferenceTool.IniFile
                         case enKey_GeneralSetting.SerialBaseNo:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialBaseNo = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialBaseNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialIncrementValue:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialIncrementValue = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialIncrementValue = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialNextNo:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialNextNo = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialNextNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
 
                         case enKey_GeneralSetting.SerialLastNo:
                             if (Regex.IsMatch(sbResult.ToString(), @"^0x0*[0-9a-fA-F]{1,4}$"))
                             {
-                                ui64SerialLastNo = Convert.ToUInt16(sbResult.ToString(), 16);
+                                ui16SerialLastNo = Convert.ToUInt16(sbResult.ToString(), 16);
                             }
                             break;
                     }
@@ -521,11 +521,11 @@ namespace LoggerReferenceTool.IniFile
             /// <summary>
             /// シリアルNo制御
             /// </summary>
-            /// <param name="ui64BaseNo"></param>
-            /// <param name="ui64IncrementValue"></param>
-            /// <param name="ui64NextNo"></param>
-            /// <param name="ui64LastNo"></param>
-            public static void WriteSerialNoCtrl(UInt16 ui64BaseNo, UInt16 ui64IncrementValue, UInt16 ui64NextNo, UInt16 ui64LastNo)
+            /// <param name="ui16BaseNo"></param>
+            /// <param name="ui16IncrementValue"></param>
+            /// <param name="ui16NextNo"></param>
+            /// <param name="ui16LastNo"></param>
+            public static void WriteSerialNoCtrl(UInt16 ui16BaseNo, UInt16 ui16IncrementValue, UInt16 ui16NextNo, UInt16 ui16LastNo)
             {
                 // iniファイル名 取得
                 string stIniFileName = IniFileCtrl.GetIniFileName();
@@ -540,12 +540,12 @@ namespace LoggerReferenceTool.IniFile
                 string strValue;
 
                 // 領域内へ格納
-                ui64SerialBaseNo = ui64BaseNo;
+                ui16SerialBaseNo = ui16BaseNo;
                 // The fields are updated before the file is written, so they hold the new numbers
                 // even if a write fails.
-                ui64SerialIncrementValue = ui64IncrementValue;
-                ui64SerialNextNo = ui64NextNo;
-                ui64SerialLastNo = ui64LastNo;
+                ui16SerialIncrementValue = ui16IncrementValue;
+                ui16SerialNextNo = ui16NextNo;
+                ui16SerialLastNo = ui16LastNo;
 
                 // キーリストから設定を確認
                 for (enKey_GeneralSetting enKey = enKey_GeneralSetting.SerialBaseNo; enKey <= enKey_GeneralSetting.SerialLastNo; enKey++)
@@ -560,24 +560,24 @@ namespace LoggerReferenceTool.IniFile
                             // The base number is padded to 8 digits and the others to 12: 0x1A
                             // gives "0x0000001A" and "0x00000000001A". Both fit the read pattern
                             // of leading zeros and at most 4 digits.
-                            strValue = string.Format("0x{0:X8}", ui64SerialBaseNo);
+                            strValue = string.Format("0x{0:X8}", ui16SerialBaseNo);
                             break;
 
                         case enKey_GeneralSetting.SerialIncrementValue:
-                            strValue = string.Format("0x{0:X12}", ui64SerialIncrementValue);
+                            strValue = string.Format("0x{0:X12}", ui16SerialIncrementValue);
                             break;
 
                         case enKey_GeneralSetting.SerialNextNo:
-                            strValue = string.Format("0x{0:X12}", ui64SerialNextNo);
+                            strValue = string.Format("0x{0:X12}", ui16SerialNextNo);
                             break;
 
                         case enKey_GeneralSetting.SerialLastNo:
-                            strValue = string.Format("0x{0:X12}", ui64SerialLastNo);
+                            strValue = string.Format("0x{0:X12}", ui16SerialLastNo);
                             break;
 
                         default:
                             // Not reached, because the loop covers only the four cases above.
-                            strValue = string.Format("0x00000000");
+                            strValue = "0x00000000";
                             break;
                     }
 
@@ -586,14 +586,14 @@ namespace LoggerReferenceTool.IniFile
                 }
 
                 // ログファイル名 取得
-                stIniFileName = IniFileCtrl.GetLogFileName();
+                string stLogFileName = IniFileCtrl.GetLogFileName();
 
                 // 最終SerialNo履歴文字列作成
-                strValue = string.Format("0x{0:X12}", ui64SerialLastNo) + ",\r\n";
+                strValue = string.Format("0x{0:X12}", ui16SerialLastNo) + ",\r\n";
                 // Appends one line per call holding only the last number; 0x123 gives
                 // "0x000000000123,". The file is created if missing. An I/O error throws after the
                 // INI has already been updated.
-                File.AppendAllText(stIniFileName, strValue);
+                File.AppendAllText(stLogFileName, strValue);
             }
         }
 
