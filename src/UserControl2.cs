@@ -88,7 +88,7 @@ namespace LoggerReferenceTool
             else
             {
                 // With the designer's Interval of 10, a saved 1234 becomes 1230 and 1235 becomes
-                // 1240. A value close to Max can round above it, for example 17995 becomes 18000.
+                // 1240. A value close to Max can round up to it, for example 17995 becomes 18000.
                 decimal temp = Duration + ((decimal)bindingSliderChgTime.Interval / 2);
                 Duration = (int)(temp - (temp % bindingSliderChgTime.Interval));
             }
@@ -123,7 +123,7 @@ namespace LoggerReferenceTool
                 bindingSliderSlow.SetParam(param.SlowInterval);
                 bindingSliderChgTime.SetParam(param.Fast2Slow);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // If any value is refused, the saved settings are loaded again, so all three
                 // sliders change and not just the one that failed.
